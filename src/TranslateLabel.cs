@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Swaps a UILabel's text to the current language whenever the text or selected language changes.
+/// </summary>
+public class TranslateLabel : MonoBehaviour
+{
+    UILabel lab;
+
+    string lang = string.Empty;
+    string original = string.Empty;
+    string oldtext = string.Empty;
+
+    // Use this for initialization
+    void Start()
+    {
+        lab = GetComponent<UILabel>();
+        if(lab != null)
+        original = lab.text;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Runs only on a change, so a translated label is not looked up again every frame.
+        if (lab != null && (oldtext != lab.text || lang != Engine.instance.LIBRARY.LANGUAGE))
+        {
+            Translation trans = Engine.instance.LIBRARY.currentlang();
+            // The lookup key is the label's current text, so an already translated label only
+            // changes if its text is itself a key.
+            if (trans != null && trans.letter.ContainsKey(lab.text))
+            {
+                lab.text = trans.letter[lab.text];
+            }
+            // English is matched case-insensitively here, unlike currentlang(), and always
+            // restores the start text.
+            if (Engine.instance.LIBRARY.LANGUAGE.ToUpper() == "ENGLISH")
+                lab.text = original;
+            lang = Engine.instance.LIBRARY.LANGUAGE;
+
+            // Stored after translating so the label's own change does not retrigger the lookup.
+            oldtext = lab.text;
+        }
+    }
+}
+
+public class Translation
+{
+    public string trans = string.Empty;
+    public Dictionary<string,string> letter = new Dictionary<string,string>();
+}
