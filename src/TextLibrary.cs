@@ -127,7 +127,7 @@ public class TextLibrary : MonoBehaviour
     {
         // Relative path, so it resolves against the process working directory; a missing folder
         // makes GetFiles throw and the rest of Start never runs.
-        string[] FILES = Directory.GetFiles("Config\\Translation\\");
+        string[] FILES = Directory.GetFiles("Config/Translation/");
 
         for (int i = 0; i < FILES.Length; i++)
         {
