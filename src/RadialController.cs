@@ -336,11 +336,8 @@ public class RadialController : MonoBehaviour {
             for (int a=0;a<cannon_creator.Count;a++) {
                 Engine.instance.OurShipDATA.SpawnCannon(cannon_creator[a], Vector3.zero, false, 1, 4.5f);
             }
-            // Gold is only added when at least one cannon spawned, though the gold message is
-            // always shown.
-            if (cannon_creator.Count > 0) {
-                Engine.instance.OurShipDATA.GOLD += gpc;
-            }
+            // The gold announced above is added whether or not a cannon spawned.
+            Engine.instance.OurShipDATA.GOLD += gpc;
             Simulation.instance.WriteQuarter("INFO", "PLUNDER1", "+[FFFF55]" + gpc + "[-]GOLD acquired!");
             Simulation.instance.WriteQuarter("INFO", "PLUNDER2", "+[FFFF55]" + lootl + "[-]PARTS acquired!");
             // Every object tagged "chest" in the scene is destroyed, not only those on the

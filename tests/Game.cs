@@ -11,10 +11,10 @@ using Xunit;
 static class Game {
 	public static StringWriter Log;
 
-	public static void Start(bool keepPrefs = false, int seed = 1) {
+	public static void Start(bool keepPrefs = false) {
 		if (!keepPrefs) { File.Delete("PlayerPrefs.txt"); }
 		FrameLoop.Reset();
-		UnityEngine.Random.seed = seed;
+		UnityEngine.Random.seed = 1;
 		Log = new StringWriter();
 		Console.SetOut(Log);
 		Scene.Build();
