@@ -7,6 +7,7 @@ using UnityEngine;
 // settings on the way out, as Unity does on quit. What it prints is the log.
 Scene.Build();
 FrameLoop.Run(50);
+RadialController radial = GameObject.Find("RadialMenu").GetComponent<RadialController>();
 foreach (string button in args) {
 	GameObject pressed = GameObject.Find(button);
 	Console.WriteLine("== press " + button);
@@ -14,9 +15,8 @@ foreach (string button in args) {
 		Console.WriteLine("no button named " + button);
 		continue;
 	}
-	GameObject.Find("RadialMenu").SendMessage("OPEN", pressed.transform);
+	radial.gameObject.SendMessage("OPEN", pressed.transform);
 	FrameLoop.Run(500);
-	RadialController radial = GameObject.Find("RadialMenu").GetComponent<RadialController>();
 	foreach (GameObject panel in radial.CommandsCategories.Append(radial.MainCategory).Where(p => p.transform.localPosition == Vector3.zero)) {
 		Console.WriteLine("radial menu shows " + panel.name);
 	}

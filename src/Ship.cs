@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Our ship. Crew holds every creature of the scene (STATS.TEAM 0 ours, 1 allies, 2 enemies); crew
@@ -72,20 +73,21 @@ public class Ship : MonoBehaviour {
 	}
 	
 	Vector3 Surface(Collider[] colliders, int mask, float t) {
+		List<Bounds> boxes = new List<Bounds>();
+		for (int i=0;i<colliders.Length;i++) {
+			if ((mask & (1 << colliders[i].gameObject.layer)) != 0) { boxes.Add(colliders[i].bounds); }
+		}
+		if (boxes.Count == 0) { return Vector3.zero; }
 		float left = Mathf.Infinity;
 		float right = -Mathf.Infinity;
-		for (int i=0;i<colliders.Length;i++) {
-			if ((mask & (1 << colliders[i].gameObject.layer)) == 0) { continue; }
-			if (colliders[i].bounds.min.x < left) { left = colliders[i].bounds.min.x; }
-			if (colliders[i].bounds.max.x > right) { right = colliders[i].bounds.max.x; }
+		for (int i=0;i<boxes.Count;i++) {
+			if (boxes[i].min.x < left) { left = boxes[i].min.x; }
+			if (boxes[i].max.x > right) { right = boxes[i].max.x; }
 		}
-		if (left > right) { return Vector3.zero; }
 		float x = left + (right - left) * t;
 		float top = -Mathf.Infinity;
-		for (int i=0;i<colliders.Length;i++) {
-			if ((mask & (1 << colliders[i].gameObject.layer)) != 0 && colliders[i].bounds.min.x <= x && x <= colliders[i].bounds.max.x && colliders[i].bounds.max.y > top) {
-				top = colliders[i].bounds.max.y;
-			}
+		for (int i=0;i<boxes.Count;i++) {
+			if (boxes[i].min.x <= x && x <= boxes[i].max.x && boxes[i].max.y > top) { top = boxes[i].max.y; }
 		}
 		return new Vector3(x, top + 1f, 0f);
 	}
