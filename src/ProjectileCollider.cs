@@ -14,7 +14,7 @@ public class ProjectileCollider : MonoBehaviour {
 	}
 	
 	void OnCollisionEnter(Collision collision) {
-		rotate = false;
+		if (collision != null) rotate = false;
 		
 		// Split into at least four parts for hits, two for medicine, or int.Parse and indexing
 		// throw.
@@ -62,8 +62,9 @@ public class ProjectileCollider : MonoBehaviour {
 					SFX.instance.PlaySound2("tomahawk_hit",false,Vector3.zero,Random.Range(0.8f,1.2f));
 					Engine.instance.OurShipDATA.TakeDamage(Engine.instance.OurShipDATA.Crew[i],damage,false);	
 					
-					// Removing the rigidbody and collider stops further hits, because Update only
-					// runs the check while a rigidbody exists.
+					// Turning this script off stops further hits at once; the rigidbody and collider
+					// only go at the end of the frame.
+					enabled = false;
 					Destroy(rigidbody);
 					Destroy(collider);
 					break;
@@ -74,8 +75,8 @@ public class ProjectileCollider : MonoBehaviour {
 	
 	void Update () {
 		if (rigidbody != null) {
-			// Hit checks run every frame while flying, not just on contact; the collision argument
-			// is never read.
+			// Hit checks run every frame while flying, not just on contact; a null collision marks
+			// such a check, which leaves the spin on.
 			OnCollisionEnter(null);
 
 			if (rotate) {

@@ -53,7 +53,7 @@ public class SliderController : MonoBehaviour {
 			// Only a full slider turns vsync on; any lower value turns it off.
 			if(slider.sliderValue >= 1)
 			{
-				QualitySettings.vSyncCount = 2;
+				QualitySettings.vSyncCount = 1;
 			}
 			else
 			{

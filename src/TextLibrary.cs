@@ -144,10 +144,10 @@ public class TextLibrary : MonoBehaviour
                 {
                     // RemoveEmptyEntries drops empty parts, so "=X" yields just ["X"] and is
                     // ignored; with more than one '=', text after the second is lost, e.g. "A=B=C"
-                    // maps A to B.
+                    // maps A to B. A key given again takes the later text.
                     string[] spl = lines[l].Split(new string[] { "=" }, System.StringSplitOptions.RemoveEmptyEntries);
                     if (spl.Length > 1)
-                        trans.letter.Add(spl[0], spl[1]);
+                        trans.letter[spl[0]] = spl[1];
                 }
             }
             TranslationsSystem.Add(trans);
@@ -433,12 +433,12 @@ public class TextLibrary : MonoBehaviour
     }
 
     /// <summary>
-    /// Each asset is split on '\n' only, so Windows line endings leave a trailing '\r' on every
-    /// entry.
+    /// Each asset is split into lines on '\r' and '\n', so Windows line endings leave no '\r' in
+    /// an entry; the empty parts between them are skipped.
     /// </summary>
     private void LoadNames()
     {
-        string[] NAMES = Prefab_FirstNames.text.Split('\n');
+        string[] NAMES = Prefab_FirstNames.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -446,7 +446,7 @@ public class TextLibrary : MonoBehaviour
                 FirstName.Add(NAMES[i].Replace(" ",""));
         }
 
-        NAMES = Prefab_FirstNamesFemale.text.Split('\n');
+        NAMES = Prefab_FirstNamesFemale.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -454,7 +454,7 @@ public class TextLibrary : MonoBehaviour
                 FirstNameFemale.Add(NAMES[i].Replace(" ", ""));
         }
 
-        NAMES = Prefab_IslandNames.text.Split('\n');
+        NAMES = Prefab_IslandNames.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -462,7 +462,7 @@ public class TextLibrary : MonoBehaviour
                 IslandName.Add(NAMES[i].Replace(" ", ""));
         }
 
-        NAMES = Prefab_SurrNames.text.Split('\n');
+        NAMES = Prefab_SurrNames.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -470,7 +470,7 @@ public class TextLibrary : MonoBehaviour
                 SurrName.Add(NAMES[i].Replace(" ", ""));
         }
 
-        NAMES = Prefab_TownsNames.text.Split('\n');
+        NAMES = Prefab_TownsNames.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -478,7 +478,7 @@ public class TextLibrary : MonoBehaviour
                 TownName.Add(NAMES[i].Replace(" ", ""));
         }
 
-        NAMES = Prefab_CrewNames.text.Split('\n');
+        NAMES = Prefab_CrewNames.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -487,7 +487,7 @@ public class TextLibrary : MonoBehaviour
                 CrewName.Add(NAMES[i]);
         }
 
-        NAMES = Prefab_PI_past.text.Split('\n');
+        NAMES = Prefab_PI_past.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -497,7 +497,7 @@ public class TextLibrary : MonoBehaviour
                 bio_past.Add(NAMES[i]);
         }
 
-        NAMES = Prefab_PI_attitude.text.Split('\n');
+        NAMES = Prefab_PI_attitude.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {
@@ -505,7 +505,7 @@ public class TextLibrary : MonoBehaviour
                 bio_attitude.Add(NAMES[i]);
         }
 
-        NAMES = Prefab_PI_build.text.Split('\n');
+        NAMES = Prefab_PI_build.text.Split('\r', '\n');
 
         for (int i = 0; i < NAMES.Length; i++)
         {

@@ -27,13 +27,18 @@ public class TranslateLabel : MonoBehaviour
         // Runs only on a change, so a translated label is not looked up again every frame.
         if (lab != null && (oldtext != lab.text || lang != Engine.instance.LIBRARY.LANGUAGE))
         {
+            // Text that other code set becomes the label's start text.
+            if (oldtext != lab.text)
+                original = lab.text;
             Translation trans = Engine.instance.LIBRARY.currentlang();
-            // The lookup key is the label's current text, so an already translated label only
-            // changes if its text is itself a key.
-            if (trans != null && trans.letter.ContainsKey(lab.text))
+            // The lookup key is the start text, so a translated label can change to another
+            // language; one without the key shows the start text.
+            if (trans != null && trans.letter.ContainsKey(original))
             {
-                lab.text = trans.letter[lab.text];
+                lab.text = trans.letter[original];
             }
+            else
+                lab.text = original;
             // English is matched case-insensitively here, unlike currentlang(), and always
             // restores the start text.
             if (Engine.instance.LIBRARY.LANGUAGE.ToUpper() == "ENGLISH")

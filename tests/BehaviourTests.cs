@@ -13,6 +13,8 @@ public class BehaviourTests {
 		Game.Run(0.1f);
 		Assert.Equal(100, victim.STATS.LIFE);
 		tomahawk.name = "Tomahawk_10_4_2";
+		// A contact before the frame's Update hits once only.
+		tomahawk.SendMessage("OnCollisionEnter", new Collision(victim.prefab.collider));
 		Game.Run(0.1f);
 		Assert.Equal(90, victim.STATS.LIFE);
 		Assert.True(victim.STATS.TakingDamage);

@@ -21,7 +21,7 @@ public class MenuTests {
 		Slider("depth").sliderValue = 0.9f;
 		Slider("sfx").sliderValue = 0.25f;
 		Game.Run(0.02f);
-		Assert.Equal(2, QualitySettings.vSyncCount);
+		Assert.Equal(1, QualitySettings.vSyncCount);
 		Assert.False(bloom.enabled);
 		Assert.False(Engine.instance.DEPTH);
 		PlayerPrefs.Save();

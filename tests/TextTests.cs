@@ -1,8 +1,18 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class TextTests {
+public class TextTests : IDisposable {
+	// A second language, whose key is given twice.
+	public TextTests() {
+		File.WriteAllText("Config/Translation/Pirate.txt", "Pirate\nOptions=Arr\nOptions=Ahoy\n");
+	}
+
+	public void Dispose() {
+		File.Delete("Config/Translation/Pirate.txt");
+	}
+
 	[Fact]
 	public void TheLibraryReadsTranslationsTheSavedLanguageAndTheNameLists() {
 		File.WriteAllText("PlayerPrefs.txt", "language=Spanish\n");
@@ -11,6 +21,7 @@ public class TextTests {
 		Assert.Equal("Spanish", library.LANGUAGE);
 		Assert.Equal("Spanish", GameObject.Find("LANGUAGE").GetComponent<UILabel>().text);
 		Assert.Equal("Opciones", library.currentlang().letter["Options"]);
+		Assert.Equal("Ahoy", library.TranslationsSystem.Find(t => t.trans == "Pirate").letter["Options"]);
 		Assert.Equal(new[] { "Jack", "William", "Edward", "Bartholomew", "Henry" }, library.FirstName);
 		Assert.Contains("SkullRock", library.IslandName);
 		Assert.Contains("The Sea Dogs", library.CrewName);
@@ -29,11 +40,18 @@ public class TextTests {
 		Game.Start(keepPrefs: true);
 		UILabel label = GameObject.Find("Options").GetComponent<UILabel>();
 		Assert.Equal("Opciones", label.text);
+		Engine.instance.LIBRARY.LANGUAGE = "Pirate";
+		Game.Run(0.02f);
+		Assert.Equal("Ahoy", label.text);
 		Engine.instance.LIBRARY.LANGUAGE = "English";
 		Game.Run(0.02f);
 		Assert.Equal("Options", label.text);
+		// Text that other code sets is kept, and is what a language looks up.
+		label.text = "Settings";
+		Game.Run(0.02f);
+		Assert.Equal("Settings", label.text);
 		Engine.instance.LIBRARY.LANGUAGE = "Klingon";
 		Game.Run(0.02f);
-		Assert.Equal("Options", label.text);
+		Assert.Equal("Settings", label.text);
 	}
 }

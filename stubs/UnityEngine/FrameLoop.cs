@@ -21,11 +21,11 @@ namespace UnityEngine {
 		/// <summary>
 		/// Each frame moves Time.time on by Time.deltaTime, gives every enabled script that has not
 		/// started its Start, then every started one its Update, then goes on with the coroutines
-		/// whose wait has passed; what was destroyed goes at the end of the frame.
+		/// whose wait has passed; what was destroyed goes at the end of the frame. What a caller does
+		/// between frames, such as a collision message, happens in the next frame before its Update.
 		/// </summary>
 		public static void Run(int frames) {
 			for (int f = 0; f < frames; f++) {
-				Clear();
 				frame++;
 				Time.time = frame * Time.deltaTime;
 				List<MonoBehaviour> scripts = GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
