@@ -491,8 +491,7 @@ public class TextLibrary : MonoBehaviour
 
         for (int i = 0; i < NAMES.Length; i++)
         {
-            // Only entries longer than five characters count, which also drops short stray lines
-            // such as a lone '\r'.
+            // Only entries longer than five characters count, which also drops short stray lines.
             if (NAMES[i].Length > 5)
                 bio_past.Add(NAMES[i]);
         }
