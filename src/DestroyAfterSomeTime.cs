@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// With manual set, removes its object once Time.time passes del2.
+/// With manual set, removes its object once Time.time passes delay.
 /// </summary>
 public class DestroyAfterSomeTime : MonoBehaviour {
-	internal float del2;
+	internal float delay;
 	internal bool manual;
 	
 	void Update () {
-		if (manual && del2 < Time.time) {
+		if (manual && delay < Time.time) {
 			Destroy(gameObject);
 		}
 	}

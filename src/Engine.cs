@@ -38,7 +38,7 @@ public class Engine : MonoBehaviour {
 	internal void OtherEffect(Vector3 pos, int index) {
 		GameObject effect = new GameObject("Effect" + index);
 		effect.transform.position = pos;
-		effect.AddComponent<DestroyAfterSomeTime>().del2 = Time.time + 1.0f;
+		effect.AddComponent<DestroyAfterSomeTime>().delay = Time.time + 1.0f;
 		effect.GetComponent<DestroyAfterSomeTime>().manual = true;
 	}
 }

@@ -20,7 +20,7 @@ public class Pirate {
 	internal float GrappleToIsland;
 	
 	public Pirate() {
-		STATS.pi = this;
+		STATS.pirate = this;
 	}
 	
 	/// <summary>

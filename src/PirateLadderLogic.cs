@@ -5,7 +5,7 @@ using UnityEngine;
 /// stops moving vertically.
 /// </summary>
 public class PirateLadderLogic : MonoBehaviour {
-	float tim;
+	float leavetime;
 	private Vector3 xchange;
 	private Vector3 ychange;
 	internal bool onladder;
@@ -16,7 +16,7 @@ public class PirateLadderLogic : MonoBehaviour {
 	void OnTriggerEnter(Collider col) {
 		if (col.gameObject.layer == 12 && onladderdelay < Time.time) {
 			onladder = true;
-			tim = 0;
+			leavetime = 0;
 			xchange = transform.position;
 			ychange = transform.position;
 			rigidbody.useGravity = false;
@@ -26,15 +26,15 @@ public class PirateLadderLogic : MonoBehaviour {
 	void OnTriggerExit(Collider col) {
 		if (col.gameObject.layer == 12) {
 			// Leaving the trigger does not end climbing at once; Update ends it 0.25 seconds later
-			// unless Stay or Enter resets tim to 0.
-			tim = Time.time + 0.25f;
+			// unless Stay or Enter resets leavetime to 0.
+			leavetime = Time.time + 0.25f;
 		}
 	}
 	
 	void OnTriggerStay(Collider col) {
 		if (col.gameObject.layer == 12 && onladderdelay < Time.time) {
 			onladder = true;
-			tim = 0;
+			leavetime = 0;
 			xchange = transform.position;
 			ychange = transform.position;
 			rigidbody.useGravity = false;
@@ -57,11 +57,11 @@ public class PirateLadderLogic : MonoBehaviour {
 				onladderdelay = Time.time + 0.1f;
 			}
 		}
-		if ((tim != 0 && tim < Time.time) || onladderdelay > Time.time) {
+		if ((leavetime != 0 && leavetime < Time.time) || onladderdelay > Time.time) {
 			oldpostime = Time.time;
 			rigidbody.useGravity = true;
 			onladder = false;
-			tim = 0;
+			leavetime = 0;
 		}
 	}
 }

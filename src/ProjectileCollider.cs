@@ -51,7 +51,7 @@ public class ProjectileCollider : MonoBehaviour {
 					// The projectile sticks to the victim as a child and is removed by
 					// DestroyAfterSomeTime after about 10 seconds.
 					gameObject.AddComponent<DestroyAfterSomeTime>();				
-					gameObject.GetComponent<DestroyAfterSomeTime>().del2 = Time.time + 10.0f;
+					gameObject.GetComponent<DestroyAfterSomeTime>().delay = Time.time + 10.0f;
 					gameObject.GetComponent<DestroyAfterSomeTime>().manual = true;
 					transform.parent = Engine.instance.OurShipDATA.Crew[i].prefab.transform;
 					if (!Engine.instance.Pirates[Engine.instance.OurShipDATA.Crew[i].prefab_index].immobile) {

@@ -80,8 +80,8 @@ public class Quarter : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SfxDelay(float ddd) {
-		yield return new WaitForSeconds(ddd);
+	IEnumerator SfxDelay(float seconds) {
+		yield return new WaitForSeconds(seconds);
 		SFX.instance.PlaySound2("ping",false,Vector3.zero,Random.Range(0.9f,1.1f));
 	}
 }

@@ -105,8 +105,8 @@ public class RadialController : MonoBehaviour {
             Debug.Log("Capturing enemy ship");
             // Assumes selected_pirate is not -1 here; the check above only returns when a pirate
             // is selected.
-            Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
-            pp.Talk(Engine.instance.LIBRARY.CaptureMessages[Random.Range(0, Engine.instance.LIBRARY.CaptureMessages.Count)], 15, 30);
+            Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+            selected.Talk(Engine.instance.LIBRARY.CaptureMessages[Random.Range(0, Engine.instance.LIBRARY.CaptureMessages.Count)], 15, 30);
             STATE.instance.CaptureShip();
         }
     }
@@ -129,11 +129,11 @@ public class RadialController : MonoBehaviour {
         bool grappleable = false;
         // A hit whose parent, or grandparent, is the island generator counts as no parent (null),
         // so it reads as open island rather than a ship.
-        Transform parente = hit.collider.transform.parent;
-        if (parente == IslandGenerator.instance.transform) {
-            parente = null;
-        } else if (parente.transform.parent == IslandGenerator.instance.transform) {
-            parente = null;
+        Transform parent = hit.collider.transform.parent;
+        if (parent == IslandGenerator.instance.transform) {
+            parent = null;
+        } else if (parent.transform.parent == IslandGenerator.instance.transform) {
+            parent = null;
         }
         for (int a=0;a<Engine.instance.OurShipDATA.Crew.size;a++) {
             // && binds tighter than ||, so this reads (not selected, team 0 and indexer -1) or
@@ -142,10 +142,10 @@ public class RadialController : MonoBehaviour {
                 Vector3 posi = new Vector3(Engine.instance.OurShipDATA.Crew[a].prefab.transform.position.x,Engine.instance.OurShipDATA.Crew[a].prefab.transform.position.y,PauseMenu.instance.initial_radial.z);
                 // Skips crew already standing on the target's parent. Both operands are the same
                 // test.
-                if (parente != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent && parente != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent) {
+                if (parent != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent && parent != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent) {
                     // Under a group order (indexer -1), crew with AI_GRAPPLE 0 refuse when the
                     // target is the island or during a ship encounter.
-                    if (Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && parente == null || Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && ShipLibrary.instance.SHIP_ENCOUNTER_ID != -1) {
+                    if (Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && parent == null || Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && ShipLibrary.instance.SHIP_ENCOUNTER_ID != -1) {
                         Engine.instance.OurShipDATA.Crew[a].Talk("[FF5555]TACTIC[-] NO GRAPPLE", 15, 30);
                     } else {
                         StartCoroutine(GrappleInitiator(a, false));
@@ -162,8 +162,8 @@ public class RadialController : MonoBehaviour {
     public void COMMAND_ATTACK() {
 
         PauseMenu.instance.initial_radial = Engine.instance.mouseposition;
-        Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
-        pp.Talk(Engine.instance.LIBRARY.CombatMessages[Random.Range(0, Engine.instance.LIBRARY.CombatMessages.Count)], 15, 30);
+        Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+        selected.Talk(Engine.instance.LIBRARY.CombatMessages[Random.Range(0, Engine.instance.LIBRARY.CombatMessages.Count)], 15, 30);
         Engine.instance.OtherEffect(PauseMenu.instance.initial_radial + new Vector3(0, 0, -3), 18);
         PauseMenu.instance.pressed = 0;
         Engine.instance.RadialOverlay.transform.position = new Vector3(10000, 10000, 10000);
@@ -210,8 +210,8 @@ public class RadialController : MonoBehaviour {
     /// Only says a line and closes the radial overlay; no stat on the pirate is changed here.
     /// </summary>
     public void COMMAND_REPRIMAND() {
-        Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
-        pp.Talk(Engine.instance.LIBRARY.ReprimandMessages[Random.Range(0, Engine.instance.LIBRARY.ReprimandMessages.Count)], 15, 30);
+        Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+        selected.Talk(Engine.instance.LIBRARY.ReprimandMessages[Random.Range(0, Engine.instance.LIBRARY.ReprimandMessages.Count)], 15, 30);
         Engine.instance.OtherEffect(PauseMenu.instance.initial_radial + new Vector3(0, 0, -3), 18);
         PauseMenu.instance.pressed = 0;
         Engine.instance.RadialOverlay.transform.position = new Vector3(10000, 10000, 10000);
@@ -221,8 +221,8 @@ public class RadialController : MonoBehaviour {
     /// not move.
     /// </summary>
     public void COMMAND_MOVE(Vector3 pos) {
-        Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
-        pp.Talk(Engine.instance.LIBRARY.OrderMessages[Random.Range(0, Engine.instance.LIBRARY.OrderMessages.Count)], 15, 30);
+        Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+        selected.Talk(Engine.instance.LIBRARY.OrderMessages[Random.Range(0, Engine.instance.LIBRARY.OrderMessages.Count)], 15, 30);
         Vector3 middle = new Vector3(pos.x, pos.y, 0f);
         RaycastHit hit;
         // Snaps the target onto the village surface first, then the block layer, one unit above
@@ -236,7 +236,7 @@ public class RadialController : MonoBehaviour {
         // Probes offsets from -1.25 to +1.0 in steps of 0.25 (a/4 for a = -5..4) for a walkable
         // pathfinding node. If the speaker is taking damage no offset is taken.
         for (int a=-5;a<5;a+=1) {
-            if (AstarPath.active.GetNearest(middle + new Vector3(0f, a / 4f, 0f)).node.walkable && pp.STATS.TakingDamage == false) {
+            if (AstarPath.active.GetNearest(middle + new Vector3(0f, a / 4f, 0f)).node.walkable && selected.STATS.TakingDamage == false) {
                 middle = middle + new Vector3(0f, a / 4f, 0f);
                 break;
             }
@@ -263,7 +263,7 @@ public class RadialController : MonoBehaviour {
     /// gives +10 → 110, and the next pirate builds on 110.
     /// </summary>
     public void COMMAND_PLUNDER() {
-        int gpc = Random.Range(9, 12) * 10;
+        int gold = Random.Range(9, 12) * 10;
         for (int a=0;a<Engine.instance.OurShipDATA.Crew.size;a++) {
             // Any crew member not parented to our ship blocks plunder entirely.
             if (Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent != Engine.instance.OurShipDATA.transform) {
@@ -272,24 +272,24 @@ public class RadialController : MonoBehaviour {
                 return;
             }
         }
-        int lootl = 0;
+        int parts = 0;
         if (Engine.instance.OurShipDATA.enemies == 0 && ShipLibrary.instance.ITEMS.Count > 0) {
             for (int a=0;a<Engine.instance.OurShipDATA.Crew.size;a++) {
                 if (Engine.instance.OurShipDATA.Crew[a].STATS.TEAM == 0) {
-                    gpc += (int)(Engine.instance.OurShipDATA.Crew[a].STATS.GetSkillLV("SHIP PLUNDER") * 5f / 100f * gpc);
+                    gold += (int)(Engine.instance.OurShipDATA.Crew[a].STATS.GetSkillLV("SHIP PLUNDER") * 5f / 100f * gold);
                     Engine.instance.OurShipDATA.Crew[a].STATS.AddSkillXP("SHIP PLUNDER", 100);
                 }
             }
             STATE.instance.Renown += Random.Range(4, 6) * 10;
-            Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
-            pp.Talk(Engine.instance.LIBRARY.PlunderMessages[Random.Range(0, Engine.instance.LIBRARY.PlunderMessages.Count)], 15, 30);
+            Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+            selected.Talk(Engine.instance.LIBRARY.PlunderMessages[Random.Range(0, Engine.instance.LIBRARY.PlunderMessages.Count)], 15, 30);
             List<Vector3> cannon_creator = new List<Vector3>();
             for (int a=0;a<ShipLibrary.instance.ITEMS.Count;a++) {
                 // One chance in three per item to gain one tile of its kind, stacking onto an
                 // existing "tiles" entry when there is one.
                 if (Random.Range(0, 3) == 1) {
                     //give tiles
-                    lootl += 1;
+                    parts += 1;
                     bool found = false;
                     for (int b=0;b<Engine.instance.OurShipDATA.ITEMS.size;b++) {
                         if (Engine.instance.OurShipDATA.ITEMS[b].index == ShipLibrary.instance.ITEMS[a].TILE_INDEX && Engine.instance.OurShipDATA.ITEMS[b].category == "tiles") {
@@ -329,7 +329,7 @@ public class RadialController : MonoBehaviour {
                     }
                 }
             }
-            Simulation.instance.AddAccuire("+[FFFF77]" + gpc + "[-] GOLD");
+            Simulation.instance.AddAccuire("+[FFFF77]" + gold + "[-] GOLD");
             // Items were destroyed or detached above, so the list is emptied before anything else
             // can reach them.
             ShipLibrary.instance.ITEMS.Clear();
@@ -337,14 +337,14 @@ public class RadialController : MonoBehaviour {
                 Engine.instance.OurShipDATA.SpawnCannon(cannon_creator[a], Vector3.zero, false, 1, 4.5f);
             }
             // The gold announced above is added whether or not a cannon spawned.
-            Engine.instance.OurShipDATA.GOLD += gpc;
-            Simulation.instance.WriteQuarter("INFO", "PLUNDER1", "+[FFFF55]" + gpc + "[-]GOLD acquired!");
-            Simulation.instance.WriteQuarter("INFO", "PLUNDER2", "+[FFFF55]" + lootl + "[-]PARTS acquired!");
+            Engine.instance.OurShipDATA.GOLD += gold;
+            Simulation.instance.WriteQuarter("INFO", "PLUNDER1", "+[FFFF55]" + gold + "[-]GOLD acquired!");
+            Simulation.instance.WriteQuarter("INFO", "PLUNDER2", "+[FFFF55]" + parts + "[-]PARTS acquired!");
             // Every object tagged "chest" in the scene is destroyed, not only those on the
             // plundered ship.
-            GameObject[] other_ships = GameObject.FindGameObjectsWithTag("chest");
-            for (int a=0;a<other_ships.Length;a++) {
-                Destroy(other_ships[a]);
+            GameObject[] chests = GameObject.FindGameObjectsWithTag("chest");
+            for (int a=0;a<chests.Length;a++) {
+                Destroy(chests[a]);
             }
         }
     }
@@ -354,14 +354,14 @@ public class RadialController : MonoBehaviour {
     void COMMAND_SAIL() {
         Simulation.instance.PauseManual();
         STATE.instance.PanCamera(true);
-        RaycastHit hitt = new RaycastHit();
-        Pirate pp = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
+        RaycastHit hit = new RaycastHit();
+        Pirate selected = Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate];
         // The same checks apply either way; it passes if not yet sailing, or if the island index
         // is not 0.
         if (sail_delay < Time.time && STATE.instance.story.writing == false && ShipLibrary.instance.SHIP_ENCOUNTER_ID == -1 && Simulation.instance.SAILING == 0 || sail_delay < Time.time && STATE.instance.story.writing == false && ShipLibrary.instance.SHIP_ENCOUNTER_ID == -1 && IslandGenerator.instance.index != 0) {
             // A 2 s cooldown on any attempt, raised to 10 s when sailing really starts.
             sail_delay = Time.time + 2f;
-            if (Physics.Raycast(Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate].prefab.transform.position + new Vector3(0f, 100f, 0f), -Vector3.up, out hitt, 200, Engine.instance.blocklayermask)) {
+            if (Physics.Raycast(Engine.instance.OurShipDATA.Crew[Engine.instance.selected_pirate].prefab.transform.position + new Vector3(0f, 100f, 0f), -Vector3.up, out hit, 200, Engine.instance.blocklayermask)) {
                 if (Simulation.instance.SAIL_x >= 1f && Simulation.instance.SAIL_y >= 1f && Engine.instance.OurShipDATA.ship_sink == false) {
                     //move
                     sail_delay = Time.time + 10f;

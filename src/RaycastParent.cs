@@ -4,12 +4,12 @@ using UnityEngine;
 /// Re-parents itself each frame to the parent of the block or village surface below it, or to none.
 /// </summary>
 public class RaycastParent : MonoBehaviour {
-	private float del;
+	private float delay;
 	public bool loot;
 	void Update () {
-		if (del < Time.time) {
+		if (delay < Time.time) {
 			RaycastHit hit = new RaycastHit();
-			del = Time.time;
+			delay = Time.time;
 			if (Physics.Raycast (transform.position + new Vector3 (0, 0.5f, 0), -Vector3.up, out hit, Mathf.Infinity, Engine.instance.blocklayermask) || Physics.Raycast (transform.position + new Vector3 (0, 0.5f, 0), -Vector3.up, out hit, Mathf.Infinity, Engine.instance.villagelayermask)) {
 				transform.parent = hit.collider.transform.parent;
 			} else {

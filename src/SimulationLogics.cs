@@ -261,16 +261,16 @@ public class SimulationLogics
 	/// </summary>
 	internal int OurAvgLevels()//our average crew level
 	{
-		int temp = 0;
+		int count = 0;
 		int level = 0;
 		
 		for(int i = 0; i < Engine.instance.OurShipDATA.Crew.size; i++)
 		{
-			if(Engine.instance.OurShipDATA.Crew[i].STATS.TEAM == 0) { level += (int)Engine.instance.OurShipDATA.Crew[i].STATS.AGE; temp++; }
+			if(Engine.instance.OurShipDATA.Crew[i].STATS.TEAM == 0) { level += (int)Engine.instance.OurShipDATA.Crew[i].STATS.AGE; count++; }
 		}
 		
-		if(temp == 0)return 0;//safety
-		level /= temp;
+		if(count == 0)return 0;//safety
+		level /= count;
 		
 		return level;
 	}

@@ -166,8 +166,8 @@ public class Stats {//this is the stats of one pirate
 						ABILITIES_LV[i]++;
 						ABILITIES_XP[i] = 0;
 						
-						// Uses pi, so pi must be set before any skill can level up.
-						Simulation.instance.AddAccuire("[ff4444]" + pi.name + "[-] /[FF7777]" + ability + "[-] improved!");
+						// Shows the pirate's name, so pirate must be set before any skill can level up.
+						Simulation.instance.AddAccuire("[ff4444]" + pirate.name + "[-] /[FF7777]" + ability + "[-] improved!");
 						
 						if(ability == "IRON WILL")
 						{
@@ -319,7 +319,7 @@ public class Stats {//this is the stats of one pirate
 		return "-";
 	}
 	
-	internal Pirate pi = null;
+	internal Pirate pirate = null;
 	
 	
 }

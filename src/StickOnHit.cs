@@ -7,7 +7,7 @@ public class StickOnHit : MonoBehaviour
 {
 	private bool sticked;
 	
-	private Vector3 po;
+	private Vector3 pos;
 	
 	private Quaternion rot;
 	
@@ -22,7 +22,7 @@ public class StickOnHit : MonoBehaviour
 		this.sticked = true;
 		// Parenting keeps the hook moving with whatever it hit.
 		this.transform.parent = collision.collider.transform;
-		this.po = this.transform.localPosition;
+		this.pos = this.transform.localPosition;
 		this.rot = this.transform.localRotation;
 		// Removing the rigidbody and collider stops physics and further collision events, so this
 		// runs once.
@@ -38,7 +38,7 @@ public class StickOnHit : MonoBehaviour
 	/// </summary>
 	private void Update() {
 		if (this.sticked) {
-			this.transform.localPosition = this.po;
+			this.transform.localPosition = this.pos;
 			this.transform.localRotation = this.rot;
 		}
 	}
