@@ -19,7 +19,7 @@ public class ProjectileCollider : MonoBehaviour {
 		// Split into at least four parts for hits, two for medicine, or int.Parse and indexing
 		// throw.
 		string[] s = name.Split('_');
-		if (s[0].ToString().Contains("Medicine")) {
+		if (s[0].Contains("Medicine")) {
 			// Medicine heals every team 0 crew member within 3 units who is below LIFE_MAX; LIFE
 			// can end above LIFE_MAX.
 			for (int i=0;i<Engine.instance.OurShipDATA.Crew.size;i++) {
@@ -80,7 +80,7 @@ public class ProjectileCollider : MonoBehaviour {
 			OnCollisionEnter(null);
 
 			if (rotate) {
-				transform.GetChild(0).transform.eulerAngles += new Vector3(0,0,35);
+				transform.GetChild(0).eulerAngles += new Vector3(0,0,35);
 			}
 			transform.LookAt(rigidbody.velocity + transform.position);
 			transform.eulerAngles = new Vector3(transform.eulerAngles.x + 90, transform.eulerAngles.y, transform.eulerAngles.z);

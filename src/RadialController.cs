@@ -132,17 +132,15 @@ public class RadialController : MonoBehaviour {
         Transform parent = hit.collider.transform.parent;
         if (parent == IslandGenerator.instance.transform) {
             parent = null;
-        } else if (parent.transform.parent == IslandGenerator.instance.transform) {
+        } else if (parent.parent == IslandGenerator.instance.transform) {
             parent = null;
         }
         for (int a=0;a<Engine.instance.OurShipDATA.Crew.size;a++) {
             // && binds tighter than ||, so this reads (not selected, team 0 and indexer -1) or
             // (this index and team 0).
             if (a != Engine.instance.selected_pirate && Engine.instance.OurShipDATA.Crew[a].STATS.TEAM == 0 && indexer == -1 || indexer == a && Engine.instance.OurShipDATA.Crew[a].STATS.TEAM == 0) {
-                Vector3 posi = new Vector3(Engine.instance.OurShipDATA.Crew[a].prefab.transform.position.x,Engine.instance.OurShipDATA.Crew[a].prefab.transform.position.y,PauseMenu.instance.initial_radial.z);
-                // Skips crew already standing on the target's parent. Both operands are the same
-                // test.
-                if (parent != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent && parent != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent) {
+                // Skips crew already standing on the target's parent.
+                if (parent != Engine.instance.OurShipDATA.Crew[a].prefab.transform.parent) {
                     // Under a group order (indexer -1), crew with AI_GRAPPLE 0 refuse when the
                     // target is the island or during a ship encounter.
                     if (Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && parent == null || Engine.instance.OurShipDATA.Crew[a].STATS.AI_GRAPPLE == 0 && indexer == -1 && ShipLibrary.instance.SHIP_ENCOUNTER_ID != -1) {
@@ -310,8 +308,7 @@ public class RadialController : MonoBehaviour {
                 }
                 // One chance in four per item to spawn a cannon at its position.
                 if (Random.Range(1, 5) == 3) {
-                    Vector3 posi = ShipLibrary.instance.ITEMS[a].gameObject.transform.position;
-                    cannon_creator.Add(posi);
+                    cannon_creator.Add(ShipLibrary.instance.ITEMS[a].gameObject.transform.position);
                 }
                 // Turns each item into heavily damped loose debris. One in three is flung and then
                 // destroyed.
@@ -420,11 +417,10 @@ public class RadialController : MonoBehaviour {
             if (Physics.Raycast(Engine.instance.OurShipDATA.Crew[sel].prefab.transform.position + new Vector3(0, 100, 0), -Vector3.up, out hit, Mathf.Infinity, Engine.instance.villagelayermask)) {
                 Vector3 ship_center = Engine.instance.OurShipDATA.ShipCenter(0.5f);
                 if (ship_center != Vector3.zero) {
-                    Vector3 v = Engine.instance.OurShipDATA.IslandCenter(0.01f);
                     Vector3 isle_center = Engine.instance.OurShipDATA.IslandCenter(0f);
                     if (isle_center != Vector3.zero) {
                         for (int a = 0; a < 15; a++) {
-                            ship_center = Engine.instance.OurShipDATA.IslandCenter(0f + (float)a / 50f);
+                            ship_center = Engine.instance.OurShipDATA.IslandCenter(a / 50f);
                             if (Engine.instance.OurShipDATA.CanTravelTo(Engine.instance.OurShipDATA.Crew[sel].prefab.transform.position, ship_center)) {
                                 Engine.instance.OurShipDATA.Crew[sel].blocksimulation = Time.time + 60;
                                 Engine.instance.OurShipDATA.Crew[sel].SimulationTarget = null;
@@ -445,7 +441,7 @@ public class RadialController : MonoBehaviour {
                 Debug.Log(Engine.instance.OurShipDATA.IslandCenter(0.1f)+ " enemy ship");
                 if (isle_center != Vector3.zero) {
                     for (int a = 0; a < 15; a++) {
-                        Vector3 ship_center = Engine.instance.OurShipDATA.ShipCenter(1f - (float)a / 50f);
+                        Vector3 ship_center = Engine.instance.OurShipDATA.ShipCenter(1f - a / 50f);
                         if (Engine.instance.OurShipDATA.CanTravelTo(Engine.instance.OurShipDATA.Crew[sel].prefab.transform.position, ship_center)) {
                             Engine.instance.OurShipDATA.Crew[sel].blocksimulation = Time.time + 60;
                             Engine.instance.OurShipDATA.Crew[sel].SimulationTarget = null;

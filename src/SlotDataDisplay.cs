@@ -23,10 +23,10 @@ public class SlotDataDisplay : MonoBehaviour {
 		
 		// The slot file name comes from this object's name with a ".save" suffix, relative to the
 		// working directory.
-		if(File.Exists("" + this.name + ".save") && File.ReadAllText("" + this.name + ".save").Length > 0)
+		if(File.Exists(this.name + ".save") && File.ReadAllText(this.name + ".save").Length > 0)
 		{
-			FileInfo f = new FileInfo("" + this.name + ".save");
-			string[] texts = File.ReadAllText("" + this.name + ".save").Split(new string[]{"[chunk]"}, System.StringSplitOptions.RemoveEmptyEntries);
+			FileInfo f = new FileInfo(this.name + ".save");
+			string[] texts = File.ReadAllText(this.name + ".save").Split(new string[]{"[chunk]"}, System.StringSplitOptions.RemoveEmptyEntries);
 				
 			// A save needs at least two non-empty chunks: a header and a mode word.
 			if(texts.Length > 1)
