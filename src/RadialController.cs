@@ -24,7 +24,7 @@ public class RadialController : MonoBehaviour {
         for (int a=0;a<CommandsCategories.Count;a++) {
             CommandsCategories[a].transform.localPosition = new Vector3(100000f, 100000f, 100000f);
         }
-        MainCategory.transform.localPosition = new Vector3(0f, 0f, 0f);
+        MainCategory.transform.localPosition = Vector3.zero;
     }
     /// <summary>
     /// Same as CloseRadial, then restarts every TweenColor under the main category so its buttons
@@ -34,7 +34,7 @@ public class RadialController : MonoBehaviour {
         for (int a=0;a<CommandsCategories.Count;a++) {
             CommandsCategories[a].transform.localPosition = new Vector3(100000f, 100000f, 100000f);
         }
-        MainCategory.transform.localPosition = new Vector3(0f, 0f, 0f);
+        MainCategory.transform.localPosition = Vector3.zero;
         TweenColor[] tweens = MainCategory.GetComponentsInChildren<TweenColor>();
         for (int a=0;a<tweens.Length;a++) {
             tweens[a].enabled = true;
@@ -76,7 +76,7 @@ public class RadialController : MonoBehaviour {
             MainCategory.transform.localPosition = new Vector3(10000f, 10000f, 10000f);
             for (int a=0;a<CommandsCategories.Count;a++) {
                 if (CommandsCategories[a].transform.name == caller.name) {
-                    CommandsCategories[a].transform.localPosition = new Vector3(0f, 0f, 0f);
+                    CommandsCategories[a].transform.localPosition = Vector3.zero;
                     TweenColor[] tweens = CommandsCategories[a].GetComponentsInChildren<TweenColor>();
                     for (int b=0;b<tweens.Length;b++) {
                         tweens[b].enabled = true;
@@ -226,9 +226,9 @@ public class RadialController : MonoBehaviour {
         // Snaps the target onto the village surface first, then the block layer, one unit above
         // the hit point.
         if (Physics.Raycast(middle + new Vector3(0, 0.5f, 0), -Vector3.up, out hit, 200, Engine.instance.villagelayermask)) {
-            middle = hit.point + new Vector3(0f, 1f, 0f);
+            middle = hit.point + Vector3.up;
         } else if (Physics.Raycast(middle + new Vector3(0, 0.5f, 0), -Vector3.up, out hit, 200, Engine.instance.blocklayermask)) {
-            middle = hit.point + new Vector3(0f, 1f, 0f);
+            middle = hit.point + Vector3.up;
         }
         middle = new Vector3(middle.x, middle.y, 0);
         // Probes offsets from -1.25 to +1.0 in steps of 0.25 (a/4 for a = -5..4) for a walkable
